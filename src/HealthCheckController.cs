@@ -36,14 +36,14 @@ namespace GALREVAN.ContentService.Apis
 
             var migrationAssembly = _dbContext.GetService<IMigrationsAssembly>();
             var historyRepository = _dbContext.GetService<IHistoryRepository>();
-            var allBeSetMigrations = migrationAssembly.Migrations.Keys;
+            var allMigrations = migrationAssembly.Migrations.Keys;
             // Applied ids come from the database history table, while the total counts migrations
             // compiled into the migrations assembly.
-            var allMigrations = historyRepository.GetAppliedMigrations().Select(r => r.MigrationId);
+            var appliedMigrations = historyRepository.GetAppliedMigrations().Select(r => r.MigrationId);
             // Set difference, so ids applied in the database but absent from the assembly never
             // count as pending; total therefore need not equal applied plus pending.
-            var pending = allBeSetMigrations.Except(allMigrations);
-            result += $"Migration total {allBeSetMigrations.Count()},  applied {allMigrations.Count()}, pending {pending.Count()}.\n";
+            var pending = allMigrations.Except(appliedMigrations);
+            result += $"Migration total {allMigrations.Count()},  applied {appliedMigrations.Count()}, pending {pending.Count()}.\n";
 
             return Ok(result);
         }
