@@ -32,7 +32,7 @@ namespace GALREVAN.ContentService.Apis
         public IActionResult IsDbAlive()
         {
             string result = string.Empty;
-            result += $"{_dbContext.Database.ProviderName}";
+            result += _dbContext.Database.ProviderName;
 
             var migrationAssembly = _dbContext.GetService<IMigrationsAssembly>();
             var historyRepository = _dbContext.GetService<IHistoryRepository>();
