@@ -53,24 +53,24 @@ namespace GALREVAN.ContentService.Apis.Controllers
 
                 // Every view's items are narrowed to the one language; for a request in one
                 // language, entries in any other language are dropped from the response.
-                foreach (var vio in img360InfoModel.ViewsObject)
+                foreach (var view in img360InfoModel.ViewsObject)
                 {
-                    foreach (var vii in vio.ViewInfos)
+                    foreach (var viewInfo in view.ViewInfos)
                     {
                         //Set the Titles in specific language
-                        vii.Titles = vii.Titles.Where(x => x.LanguageCode == languageCode).ToList();
+                        viewInfo.Titles = viewInfo.Titles.Where(x => x.LanguageCode == languageCode).ToList();
 
                         //Set the Contents in specific language
-                        vii.Contents = vii.Contents.Where(x => x.LanguageCode == languageCode).ToList();
+                        viewInfo.Contents = viewInfo.Contents.Where(x => x.LanguageCode == languageCode).ToList();
 
                         //Set the ShortInfos in specific language
-                        vii.ShortInfos = vii.ShortInfos.Where(x => x.LanguageCode == languageCode).ToList();
+                        viewInfo.ShortInfos = viewInfo.ShortInfos.Where(x => x.LanguageCode == languageCode).ToList();
 
                         //Set the Audios in specific language
-                        vii.Audios = vii.Audios.Where(x => x.LanguageCode == languageCode).ToList();
+                        viewInfo.Audios = viewInfo.Audios.Where(x => x.LanguageCode == languageCode).ToList();
 
                         //Set the Videos in specific language
-                        vii.Videos = vii.Videos.Where(x => x.LanguageCode == languageCode).ToList();
+                        viewInfo.Videos = viewInfo.Videos.Where(x => x.LanguageCode == languageCode).ToList();
                     }
                 }
 
